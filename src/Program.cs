@@ -1,0 +1,23 @@
+using System;
+using System.Windows.Forms;
+
+namespace Test
+{
+    /// <summary>
+    /// Entry point; STAThread is required for Windows Forms and the message box calls.
+    /// </summary>
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // Must run before any window is created so controls pick up visual styles.
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Form1());
+        }
+    }
+}
