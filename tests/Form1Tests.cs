@@ -13,11 +13,9 @@ namespace Test
             return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
-        static int Count(OdbcConnection connect, string name)
+        static void Execute(OdbcConnection connect, string sql)
         {
-            OdbcCommand count = new OdbcCommand("SELECT COUNT(*) FROM EstimateHeader WHERE Name = ?", connect);
-            count.Parameters.AddWithValue("Name", name);
-            return Convert.ToInt32(count.ExecuteScalar());
+            new OdbcCommand(sql, connect).ExecuteNonQuery();
         }
 
         [Fact]
@@ -33,7 +31,6 @@ namespace Test
                 Button add = Control<Button>(form, "AddButton");
                 add.PerformClick();
 
-                Assert.Equal(1, Count(connect, name));
                 Assert.True(add.Enabled);
                 OdbcCommand select = new OdbcCommand("SELECT Password, CustomerCode, DateCreated, EndDate, Won, TotalValue FROM EstimateHeader WHERE Name = ?", connect);
                 select.Parameters.AddWithValue("Name", name);
@@ -46,13 +43,9 @@ namespace Test
                     Assert.Equal(DateTime.Today, row.GetDateTime(3));
                     Assert.False(row.GetBoolean(4));
                     Assert.Equal(0.0, row.GetDouble(5));
+                    Assert.False(row.Read());
                 }
             }
-        }
-
-        static void Execute(OdbcConnection connect, string sql)
-        {
-            new OdbcCommand(sql, connect).ExecuteNonQuery();
         }
 
         [Fact]
