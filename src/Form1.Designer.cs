@@ -41,7 +41,7 @@ namespace Test
             this.AddButton.TabIndex = 0;
             this.AddButton.Text = "Add";
             this.AddButton.UseVisualStyleBackColor = true;
-            this.AddButton.Click += new System.EventHandler(this.StartButton_Click);
+            this.AddButton.Click += new System.EventHandler(this.AddButton_Click);
             // 
             // label1
             // 

@@ -21,7 +21,7 @@ namespace Test
         /// or repeated name, so an empty box still adds a row with an empty name and pressing Add
         /// twice adds two rows.
         /// </summary>
-        private void StartButton_Click(object sender, System.EventArgs e)
+        private void AddButton_Click(object sender, System.EventArgs e)
         {
             // The button is disabled while the insert runs and enabled again at the end. Every
             // catch below swallows its exception, so control always reaches the re-enable step,
